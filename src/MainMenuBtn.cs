@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Kind of main menu button.
+/// </summary>
+public enum MainMenuBtn
+{
+	PLAY,
+	HOME,
+	MORE
+}
