@@ -126,7 +126,7 @@ public class MenuSound : MonoBehaviour {
 						{
 							is_Sound_On = false;
 							
-								menuSound.texture = Sound_tex_on[0];
+								menuSound.texture = Sound_tex_off[0];
 							
 							this.audio.PlayOneShot(click);
 							
@@ -136,7 +136,7 @@ public class MenuSound : MonoBehaviour {
 						{
 							is_Sound_On = true;
 								
-							menuSound.texture = Sound_tex_off[0];
+							menuSound.texture = Sound_tex_on[0];
 							
 							PlayerPrefs.SetInt("sound",1);
 						}
