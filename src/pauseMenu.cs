@@ -52,6 +52,7 @@ public class pauseMenu : MonoBehaviour
 		else if(BtnType == pouseBtn.replay )
 		{   
 			Application.LoadLevel("City_"+ MainGallary.cur_level);
+			Time.timeScale = 1;
 		}
 		else if(BtnType == pouseBtn.mainMenu )
 		{   
