@@ -55,7 +55,7 @@ public static class Scenes
 	static void Build(string level)
 	{
 		rects = new Dictionary<string, Rect>();
-		// Each kind of scene has a column of its own, so a touch that ends after a load lands on nothing.
+		// Each kind of scene has rows of its own, so a touch that ends after a load lands on nothing.
 		slot = level == "MainMenu" ? 0 : level == "Gallary" ? 20 : 40;
 		if (level == "MainMenu")
 		{
