@@ -113,7 +113,7 @@ public static class Scenes
 				button.unlockleveltext = caption;
 			}
 		}
-		else if (level.StartsWith("City_") && Levels.Contains(level))
+		else if (Levels.Contains(level))
 		{
 			Obj("MAIN").AddComponent<GameMain>();
 			var panel = Obj("PauseMenu");
