@@ -72,11 +72,14 @@ public class GallaryBtns : MonoBehaviour
 	public virtual void  OnActionUp (){
 		if(BtnType == MainMenuBtn.PLAY )
 		{
-			unlockleveltext.active=false;
-			Loading.active=true;
-			// The scene loads only if the key "level_" plus cur_level holds 1; a missing key reads
-			// as 0, so that level does not open.
-			if(PlayerPrefs.GetInt("level_"+ MainGallary.cur_level)==1) Application.LoadLevel("City_"+ MainGallary.cur_level);
+			// Loading shows and the scene loads only if the key "level_" plus cur_level holds 1; a
+			// missing key reads as 0, so a locked level stays in the gallery with its caption.
+			if(PlayerPrefs.GetInt("level_"+ MainGallary.cur_level)==1)
+			{
+				unlockleveltext.active=false;
+				Loading.active=true;
+				Application.LoadLevel("City_"+ MainGallary.cur_level);
+			}
 		} 
 		else if(BtnType == MainMenuBtn.HOME )
 		{   

@@ -148,13 +148,14 @@ public class JobsTests
 	public void GalleryPlayLoadsOnlyAnUnlockedLevel()
 	{
 		var shown = Run("Gallary", "tap Next", "tap Play", "tap More", "tap Home");
-		Assert.Contains("Caption hidden\nLoading shown\n", shown);
+		Assert.DoesNotContain("Loading shown", shown);
+		Assert.DoesNotContain("Caption hidden", shown);
 		Assert.DoesNotContain("City", shown);
 		Assert.Contains("open https://play.google.com/store/apps/developer?id=Example+Games", shown);
 		Assert.Contains("load level MainMenu", shown);
 		PlayerPrefs.SetInt("level_2", 1);
 		Assert.Contains("GallaryMusic plays gallary_music", shown = Run("Gallary", "tap Next", "tap Next", "tap Play"));
-		Assert.Contains("load level City_2\n", shown);
+		Assert.Contains("Caption hidden\nLoading shown\nload level City_2\n", shown);
 	}
 
 	[Fact]
