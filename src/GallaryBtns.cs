@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using Boo.Lang;
 
 /// <summary>
 /// Shared by the level-selection buttons; BtnType picks what a completed tap does.
