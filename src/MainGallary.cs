@@ -49,7 +49,7 @@ public class MainGallary : MonoBehaviour {
 	
 		 levelbestscore = PlayerPrefs.GetInt("lvlTIME_"+cur_level);
 		 // Formats seconds as mm:ss, so 150 becomes "02:30" and 60 becomes "01:00".
-		 text = ((int)(levelbestscore/60)).ToString("00")+":"+((int)(levelbestscore%60)).ToString("00");
+		 text = (levelbestscore/60).ToString("00")+":"+(levelbestscore%60).ToString("00");
 		 unlockleveltext.text= "Complete Task in: "+ text;
 		prevlevel = -1;
 	}
@@ -131,13 +131,13 @@ public class MainGallary : MonoBehaviour {
 						lock_texture.active = false;
 						
 						levelbestscore = PlayerPrefs.GetInt("lvlTIME_"+cur_level);
-						text = ((int)(levelbestscore/60)).ToString("00")+":"+((int)(levelbestscore%60)).ToString("00");
+						text = (levelbestscore/60).ToString("00")+":"+(levelbestscore%60).ToString("00");
 						unlockleveltext.text= "Complete Task in: "+ text;
 					}else{
 						// For a locked level, the caption shows the time of the level before it.
 						prevlevel++;
 						levelbestscore = PlayerPrefs.GetInt("lvlTIME_"+(cur_level-1));
-						text = ((int)(levelbestscore/60)).ToString("00")+":"+((int)(levelbestscore%60)).ToString("00");
+						text = (levelbestscore/60).ToString("00")+":"+(levelbestscore%60).ToString("00");
 						unlockleveltext.text= "Complete Previous Level in: "+ text;
 						lock_texture.active = true;
 					}
@@ -158,12 +158,12 @@ public class MainGallary : MonoBehaviour {
 						lock_texture.active = false;
 						
 						levelbestscore = PlayerPrefs.GetInt("lvlTIME_"+cur_level);
-						text = ((int)(levelbestscore/60)).ToString("00")+":"+((int)(levelbestscore%60)).ToString("00");
+						text = (levelbestscore/60).ToString("00")+":"+(levelbestscore%60).ToString("00");
 						unlockleveltext.text= "Complete Task in: "+ text;
 					}else{
 						prevlevel--;
 						levelbestscore = PlayerPrefs.GetInt("lvlTIME_"+(cur_level-1));
-						text = ((int)(levelbestscore/60)).ToString("00")+":"+((int)(levelbestscore%60)).ToString("00");
+						text = (levelbestscore/60).ToString("00")+":"+(levelbestscore%60).ToString("00");
 						unlockleveltext.text= "Complete Previous Level in: "+ text;
 						lock_texture.active = true;
 					}
