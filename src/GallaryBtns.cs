@@ -23,8 +23,7 @@ public class GallaryBtns : MonoBehaviour
 	}
 	
 	public virtual void  Update (){
-		int len = (Input.touchCount);
-		if (len > 0) {
+		if (Input.touchCount > 0) {
 			int i_counter = 0;
 			Touch[] touches = Input.touches;
 			while(i_counter < touches.Length){

@@ -21,8 +21,7 @@ public class MainMenuBtns : MonoBehaviour
 		// Unity reports the Android back key as Escape, so back quits from this menu.
 		if (Input.GetKeyDown(KeyCode.Escape))
             Application.Quit();
-		int len = (Input.touchCount);
-		if (len > 0) {
+		if (Input.touchCount > 0) {
 			int i_counter = 0;
 			Touch[] touches = Input.touches;
 			while(i_counter < touches.Length){

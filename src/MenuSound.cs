@@ -119,10 +119,9 @@ public class MenuSound : MonoBehaviour {
 	
 	void OnMouseUp () {
 		
-		bool is_sound_on = true;
 		// Desktop only. Mobile toggling is done in Update.
 		if(IsMobile() == false)
-		if(is_Sound_On == is_sound_on)
+		if(is_Sound_On)
 						{
 							is_Sound_On = false;
 							
