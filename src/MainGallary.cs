@@ -26,7 +26,7 @@ public class MainGallary : MonoBehaviour {
 	static public int cur_level=0;
 	static public int lvlno=0;
 	
-	private int levelbestscore=0;
+	private int level_time=0;
 	static public int prevlevel=0;
 	public GUIText unlockleveltext;
 	
@@ -47,9 +47,9 @@ public class MainGallary : MonoBehaviour {
 		PlayerPrefs.SetInt("lvlTIME_"+2,100); 
 		PlayerPrefs.SetInt("lvlTIME_"+3,150);
 	
-		 levelbestscore = PlayerPrefs.GetInt("lvlTIME_"+cur_level);
+		 level_time = PlayerPrefs.GetInt("lvlTIME_"+cur_level);
 		 // Formats seconds as mm:ss, so 150 becomes "02:30" and 60 becomes "01:00".
-		 text = (levelbestscore/60).ToString("00")+":"+(levelbestscore%60).ToString("00");
+		 text = (level_time/60).ToString("00")+":"+(level_time%60).ToString("00");
 		 unlockleveltext.text= "Complete Task in: "+ text;
 		prevlevel = -1;
 	}
@@ -130,14 +130,14 @@ public class MainGallary : MonoBehaviour {
 				if(PlayerPrefs.GetInt("level_"+cur_level) ==1){
 						lock_texture.active = false;
 						
-						levelbestscore = PlayerPrefs.GetInt("lvlTIME_"+cur_level);
-						text = (levelbestscore/60).ToString("00")+":"+(levelbestscore%60).ToString("00");
+						level_time = PlayerPrefs.GetInt("lvlTIME_"+cur_level);
+						text = (level_time/60).ToString("00")+":"+(level_time%60).ToString("00");
 						unlockleveltext.text= "Complete Task in: "+ text;
 					}else{
 						// For a locked level, the caption shows the time of the level before it.
 						prevlevel++;
-						levelbestscore = PlayerPrefs.GetInt("lvlTIME_"+(cur_level-1));
-						text = (levelbestscore/60).ToString("00")+":"+(levelbestscore%60).ToString("00");
+						level_time = PlayerPrefs.GetInt("lvlTIME_"+(cur_level-1));
+						text = (level_time/60).ToString("00")+":"+(level_time%60).ToString("00");
 						unlockleveltext.text= "Complete Previous Level in: "+ text;
 						lock_texture.active = true;
 					}
@@ -157,13 +157,13 @@ public class MainGallary : MonoBehaviour {
 					if(PlayerPrefs.GetInt("level_"+cur_level) ==1){
 						lock_texture.active = false;
 						
-						levelbestscore = PlayerPrefs.GetInt("lvlTIME_"+cur_level);
-						text = (levelbestscore/60).ToString("00")+":"+(levelbestscore%60).ToString("00");
+						level_time = PlayerPrefs.GetInt("lvlTIME_"+cur_level);
+						text = (level_time/60).ToString("00")+":"+(level_time%60).ToString("00");
 						unlockleveltext.text= "Complete Task in: "+ text;
 					}else{
 						prevlevel--;
-						levelbestscore = PlayerPrefs.GetInt("lvlTIME_"+(cur_level-1));
-						text = (levelbestscore/60).ToString("00")+":"+(levelbestscore%60).ToString("00");
+						level_time = PlayerPrefs.GetInt("lvlTIME_"+(cur_level-1));
+						text = (level_time/60).ToString("00")+":"+(level_time%60).ToString("00");
 						unlockleveltext.text= "Complete Previous Level in: "+ text;
 						lock_texture.active = true;
 					}
